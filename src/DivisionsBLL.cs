@@ -1,4 +1,3 @@
-using EDMSApi.Services.MasterServices;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using EDMSApi.Services.MasterServices;
 using System.Net.Http;
 using System.Net;
 

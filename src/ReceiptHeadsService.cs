@@ -25,7 +25,7 @@ namespace EDMSAPI
          /// Inserts a receipt head and returns the new id, which is also stored back on the passed
          /// object. CrUserId is placed in the SQL unquoted, so it must be numeric.
          /// </summary>
-         public int PutReceiptHeads(EDMSClassLibrary.ReceiptHeads ReceiptHeads, dbHandler dbHandler)
+         public int PutReceiptHeads(ReceiptHeads ReceiptHeads, dbHandler dbHandler)
          {
              try
              {
@@ -56,7 +56,7 @@ namespace EDMSAPI
          /// Updates the description and the audit fields of one row, selected by ReceiptHeadId. No
          /// row changes if the id does not exist.
          /// </summary>
-         public void PostReceiptHeads(EDMSClassLibrary.ReceiptHeads ReceiptHeads, dbHandler dbHandler)
+         public void PostReceiptHeads(ReceiptHeads ReceiptHeads, dbHandler dbHandler)
          {
              try
              {

@@ -25,7 +25,7 @@ namespace EDMSAPI
          /// Inserts a role and returns the new RoleId, which is also written back to Role. CrUserId
          /// must be numeric because it goes into the SQL unquoted.
          /// </summary>
-         public int PutRole(EDMSClassLibrary.Roles Role, dbHandler dbHandler)
+         public int PutRole(Roles Role, dbHandler dbHandler)
          {
              try
              {
@@ -50,7 +50,7 @@ namespace EDMSAPI
          /// <summary>
          /// Renames one role and stamps the update user and the server time.
          /// </summary>
-         public void PostRole(EDMSClassLibrary.Roles Role, dbHandler dbHandler)
+         public void PostRole(Roles Role, dbHandler dbHandler)
          {
              try
              {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Net.Http;
 using System.Net;
-using EDMSApi.Services.MasterServices;
 namespace EDMSAPI
 {
     /// <summary>

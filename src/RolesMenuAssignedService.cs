@@ -23,7 +23,7 @@ namespace EDMSAPI
          /// The RoleMenuId comes as a separate argument, not from the object, so it can be the id
          /// just returned by RolesMenuesService.PutRolesMenues.
          /// </summary>
-         public void PutRolesMenuAssigned(EDMSClassLibrary.RolesMenuAssigned RolesMenuAssigned, int RoleMenuId, dbHandler dbHandler)
+         public void PutRolesMenuAssigned(RolesMenuAssigned RolesMenuAssigned, int RoleMenuId, dbHandler dbHandler)
          {
              try
              {
@@ -47,7 +47,7 @@ namespace EDMSAPI
          /// Updates the menu and the four flags for the row with the object's RoleMenuId. That id
          /// is the only filter, so every row with that RoleMenuId is set to the same values.
          /// </summary>
-         public void PostRolesMenuAssigned(EDMSClassLibrary.RolesMenuAssigned RolesMenuAssigned, dbHandler dbHandler)
+         public void PostRolesMenuAssigned(RolesMenuAssigned RolesMenuAssigned, dbHandler dbHandler)
          {
              try
              {

@@ -16,7 +16,7 @@ namespace EDMSAPI
          /// RolesMenuAssignedService.PutRolesMenuAssigned. RoleId and CrUserId are concatenated
          /// unquoted and must be numeric.
          /// </summary>
-         public int PutRolesMenues(EDMSClassLibrary.RolesMenues RolesMenues, dbHandler dbHandler)
+         public int PutRolesMenues(RolesMenues RolesMenues, dbHandler dbHandler)
          {
              try
              {
@@ -42,7 +42,7 @@ namespace EDMSAPI
          /// Moves the header to another role and stamps the update user and time. The assigned
          /// menus stay linked through RoleMenuId.
          /// </summary>
-         public void PostRolesMenues(EDMSClassLibrary.RolesMenues RolesMenues, dbHandler dbHandler)
+         public void PostRolesMenues(RolesMenues RolesMenues, dbHandler dbHandler)
          {
              try
              {

@@ -24,7 +24,7 @@ namespace EDMSAPI
          /// Inserts a route and returns its new RouteId, also written back to Routes.
          /// RouteBillDueDays, SectionId and CrUserId are concatenated unquoted and must be numeric.
          /// </summary>
-         public int PutRoutes(EDMSClassLibrary.Routes Routes, dbHandler dbHandler)
+         public int PutRoutes(Routes Routes, dbHandler dbHandler)
          {
              try
              {
@@ -49,7 +49,7 @@ namespace EDMSAPI
          /// Rewrites every editable column of one route, selected by RouteId, and stamps the update
          /// user and time.
          /// </summary>
-         public void PostRoutes(EDMSClassLibrary.Routes Routes, dbHandler dbHandler)
+         public void PostRoutes(Routes Routes, dbHandler dbHandler)
          {
              try
              {

@@ -24,7 +24,7 @@ namespace EDMSAPI
          /// Inserts a section and returns its new SectionId, also written back to Sections.
          /// SubDivisionId and CrUserId are concatenated unquoted and must be numeric.
          /// </summary>
-         public int PutSections(EDMSClassLibrary.Sections Sections, dbHandler dbHandler)
+         public int PutSections(Sections Sections, dbHandler dbHandler)
          {
              try
              {
@@ -49,7 +49,7 @@ namespace EDMSAPI
          /// Rewrites all editable columns of one section by SectionId and stamps the update user
          /// and the server time.
          /// </summary>
-         public void PostSections(EDMSClassLibrary.Sections Sections, dbHandler dbHandler)
+         public void PostSections(Sections Sections, dbHandler dbHandler)
          {
              try
              {
