@@ -69,7 +69,8 @@ namespace Owin
                 else if (!header.Key.Equals("Content-Length", StringComparison.OrdinalIgnoreCase))
                     http.Response.AppendHeader(header.Key, string.Join(",", header.Value));
             }
-            context.Response.Body.WriteTo(http.Response.OutputStream);
+            if (context.Response.Body.Length > 0)
+                context.Response.Body.WriteTo(http.Response.OutputStream);
             application.CompleteRequest();
         }
     }
