@@ -12,7 +12,7 @@ namespace EDMSAPI
     public class RolesMenuAssignedBLL
     {
         /// <summary>
-        /// Update path; the service is called with a literal 0 as its second argument.
+        /// Insert path; the new line belongs to the object's RoleMenuId.
         /// </summary>
         public List<EdmsValidation> PutRolesMenuAssigned(RolesMenuAssigned RolesMenuAssigned)
         {
@@ -30,7 +30,7 @@ namespace EDMSAPI
                 ListValidation = CheckValidation(RolesMenuAssigned, dbHandler);
                 if (ListValidation.Count == 0)
                 {
-                    objRolesMenuAssignedService.PutRolesMenuAssigned(RolesMenuAssigned,0, dbHandler);
+                    objRolesMenuAssignedService.PutRolesMenuAssigned(RolesMenuAssigned, RolesMenuAssigned.RoleMenuId, dbHandler);
                     dbHandler.Commit();
                     return ListValidation;
                 }

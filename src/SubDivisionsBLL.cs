@@ -126,8 +126,7 @@ namespace EDMSAPI
         }
         /// <summary>
         /// Two independent lookups, one per field, each with "" for the other field and the current
-        /// id to exclude itself; error messages say "Division" while the Ids name SubDivision
-        /// fields.
+        /// id to exclude itself; the messages name sub-division fields.
         /// </summary>
         public List<EdmsValidation> CheckValidation(SubDivisions SubDivisions, dbHandler dbHandler)
         {
@@ -136,9 +135,9 @@ namespace EDMSAPI
                 List<EdmsValidation> lsterr = new List<EdmsValidation>();
                 SubDivisionsService objSubDivisionsService = new SubDivisionsService();
                 if (objSubDivisionsService.GetSubDivisionsCount(dbHandler, SubDivisions.SubDivisionName, "",SubDivisions.SubDivisionId) > 0)
-                    lsterr.Add(new EdmsValidation() { Id = "SubDivisionName", Message = "Duplicate Division Name" });
+                    lsterr.Add(new EdmsValidation() { Id = "SubDivisionName", Message = "Duplicate Sub Division Name" });
                 if (objSubDivisionsService.GetSubDivisionsCount(dbHandler, "", SubDivisions.SubDivisionShortName, SubDivisions.SubDivisionId) > 0)
-                    lsterr.Add(new EdmsValidation() { Id = "SubDivisionShortName", Message = "Duplicate Division Short Name" });
+                    lsterr.Add(new EdmsValidation() { Id = "SubDivisionShortName", Message = "Duplicate Sub Division Short Name" });
                 return lsterr;
             }
             catch (Exception err)
