@@ -26,10 +26,15 @@ namespace EDMSAPI
             }
         }
 
+        private static DbProviderFactory Factory
+        {
+            get { return DbProviderFactories.GetFactory(ConfigurationManager.ConnectionStrings["EDMSConnection"].ProviderName); }
+        }
+
         private static DbConnection OpenConnection()
         {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings["EDMSConnection"];
-            DbConnection connection = DbProviderFactories.GetFactory(settings.ProviderName).CreateConnection();
+            DbConnection connection = Factory.CreateConnection();
             connection.ConnectionString = settings.ConnectionString;
             connection.Open();
             return connection;
@@ -71,9 +76,10 @@ namespace EDMSAPI
             return Execute(strQuery, command =>
             {
                 DataTable table = new DataTable();
-                using (DbDataReader reader = command.ExecuteReader())
+                using (DbDataAdapter adapter = Factory.CreateDataAdapter())
                 {
-                    table.Load(reader);
+                    adapter.SelectCommand = command;
+                    adapter.Fill(table);
                 }
                 return table;
             });

@@ -20,6 +20,16 @@ namespace Stubs
         {
             return new SqlServerConnection();
         }
+
+        public override DbDataAdapter CreateDataAdapter()
+        {
+            return new SqlServerDataAdapter();
+        }
+    }
+
+    /// <summary>Fills tables through the stand-in's commands.</summary>
+    public sealed class SqlServerDataAdapter : DbDataAdapter
+    {
     }
 
     /// <summary>Rewrites the T-SQL forms that the project uses into SQLite's; text inside string

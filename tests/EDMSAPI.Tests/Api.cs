@@ -19,11 +19,18 @@ namespace EDMSAPI.Tests
         private static readonly Lazy<string> Token = new Lazy<string>(() => (string)SignIn("admin", "admin").Item2["access_token"]);
         private static readonly Random Random = new Random();
 
-        /// <summary>A short text that no other test run has used, for unique names.</summary>
+        /// <summary>A name that no other test run has used: the prefix and six random letters.</summary>
         public static string Unique(string prefix)
         {
             lock (Random)
-                return prefix + Random.Next(46656, 1679615).ToString("x");
+                return prefix + Random.Next(0x100000, 0xFFFFFF).ToString("x");
+        }
+
+        /// <summary>A unique short name of five letters.</summary>
+        public static string Short()
+        {
+            lock (Random)
+                return Random.Next(0x10000, 0xFFFFF).ToString("x");
         }
 
         public static Tuple<HttpStatusCode, JObject> SignIn(string userName, string password)

@@ -8,16 +8,10 @@ namespace EDMSAPI.Tests
 {
     public class StatesTests
     {
-        public static JToken NewState()
-        {
-            string name = Api.Unique("State");
-            return Api.Put("States", new { StateName = name, StateRegionalName = name, StateShortName = Api.Unique("").Substring(0, 5), CrUserId = 1 });
-        }
-
         [Fact]
         public void StatesAreAddedReadChangedAndDeleted()
         {
-            JToken first = NewState(), second = NewState();
+            JToken first = Masters.State(), second = Masters.State();
             int id = (int)first["StateId"];
             Assert.True(id > 0);
             Assert.NotEqual(id, (int)second["StateId"]);
@@ -36,9 +30,9 @@ namespace EDMSAPI.Tests
         [Fact]
         public void ADuplicateNameIsRefused()
         {
-            JToken state = NewState();
+            JToken state = Masters.State();
             Tuple<HttpStatusCode, JToken> answer = Api.Send(HttpMethod.Put, "States/PutStates",
-                new { StateName = state["StateName"], StateRegionalName = "Other", StateShortName = Api.Unique("").Substring(0, 5), CrUserId = 1 });
+                new { StateName = state["StateName"], StateRegionalName = "Other", StateShortName = Api.Short(), CrUserId = 1 });
 
             Assert.Equal(HttpStatusCode.BadRequest, answer.Item1);
             Assert.Equal("StateName", (string)answer.Item2[0]["Id"]);
@@ -58,7 +52,7 @@ namespace EDMSAPI.Tests
         [Fact]
         public void DuplicateCountsSeeOtherRowsOnly()
         {
-            JToken state = NewState();
+            JToken state = Masters.State();
             string name = Uri.EscapeDataString((string)state["StateName"]);
 
             Assert.Equal(1, (long)Api.Get("States/GetDuplicateStateNameCount?StateName=" + name + "&StateId=0"));
