@@ -38,12 +38,9 @@ namespace EDMSAPI
             return new ApplicantsBLL().DeleteApplicants(id);
         }
 
-        /// <summary>
-        /// An empty ApplicantName, like a missing one, filters nothing.
-        /// </summary>
         public IEnumerable<Applicants> GetApplicants(long ApplicantId = 0, int VillCityTownId = 0, string ApplicantName = "")
         {
-            return new ApplicantsBLL().GetApplicants(ApplicantId, VillCityTownId, ApplicantName ?? "");
+            return new ApplicantsBLL().GetApplicants(ApplicantId, VillCityTownId, ApplicantName);
         }
 
         public IEnumerable<Applicants> GetApplicantsList(string ApplicantType = "", bool ForPowConn = false, long ApplicantId = 0, bool ForConnTransfer = false)
@@ -58,7 +55,7 @@ namespace EDMSAPI
 
         public IEnumerable<Applicants> GetApplicantsDetailsByNameAndVillage(string ApplicantName, long MemShipNo, int VillCityTownId)
         {
-            return new ApplicantsBLL().GetApplicantsDetailsByNameAndVillage(ApplicantName ?? "", MemShipNo, VillCityTownId);
+            return new ApplicantsBLL().GetApplicantsDetailsByNameAndVillage(ApplicantName, MemShipNo, VillCityTownId);
         }
 
         public IEnumerable<Applicants> GetApplicantsSuppliersList()
