@@ -192,6 +192,11 @@ namespace EDMSAPI.Tests
             Api.Assert(Send(HttpMethod.Delete, "RolesMenuAssigned/DeleteRolesMenuAssigned?RoleMenuId=" + other["RoleMenuId"] + "&MenuId=" + menus[2]), HttpStatusCode.OK);
             Assert.Empty(Api.Get("RolesMenuAssigned/GetRolesMenuAssignedBySubModule?RoleMenuId=" + other["RoleMenuId"]));
 
+            // A role menu without its list fails after the header is written: the header is rolled back.
+            JToken lonelyRole = Role();
+            Assert.Equal(HttpStatusCode.InternalServerError, Send(HttpMethod.Put, "RolesMenues/PutRolesMenues", new { RoleId = lonelyRole["RoleId"] }).Item1);
+            Assert.DoesNotContain(Api.Get("RolesMenuAssigned/GetRolesMenuAssigned/" + lonelyRole["RoleId"]), r => (int?)r["RoleMenuId"] > 0);
+
             Api.Assert(Send(HttpMethod.Delete, "RolesMenues/DeleteRolesMenues/" + roleMenu["RoleMenuId"]), HttpStatusCode.OK);
             Assert.Empty(Api.Get("RolesMenues/GetRolesMenues/" + roleMenu["RoleMenuId"]));
         }

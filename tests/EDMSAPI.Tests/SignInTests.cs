@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
@@ -33,9 +34,27 @@ namespace EDMSAPI.Tests
         }
 
         [Fact]
-        public void MasterDataNeedsAToken()
+        public void MasterDataNeedsALiveToken()
         {
             Assert.Equal(HttpStatusCode.Unauthorized, Api.Send(HttpMethod.Get, "States/GetStates", signedIn: false).Item1);
+            var request = new HttpRequestMessage(HttpMethod.Get, Api.Url + "api/States/GetStates");
+            request.Headers.Add("Authorization", "Bearer made-up");
+            Assert.Equal(HttpStatusCode.Unauthorized, new HttpClient().SendAsync(request).Result.StatusCode);
+        }
+
+        [Fact]
+        public void AnyOriginIsAllowed()
+        {
+            var preflight = new HttpRequestMessage(HttpMethod.Options, Api.Url + "api/States/PutStates");
+            preflight.Headers.Add("Origin", "http://front.example");
+            preflight.Headers.Add("Access-Control-Request-Method", "PUT");
+            preflight.Headers.Add("Access-Control-Request-Headers", "authorization,content-type");
+            HttpResponseMessage answer = new HttpClient().SendAsync(preflight).Result;
+
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            Assert.Equal("http://front.example", answer.Headers.GetValues("Access-Control-Allow-Origin").Single());
+            Assert.Equal("PUT", answer.Headers.GetValues("Access-Control-Allow-Methods").Single());
+            Assert.Equal("authorization,content-type", answer.Headers.GetValues("Access-Control-Allow-Headers").Single());
         }
 
         [Fact]
