@@ -89,12 +89,10 @@ namespace EDMSAPI
         /// </summary>
         public HttpResponseMessage DeleteRolesMenuAssigned(int RoleMenuId, int MenuId=0)
         {
+            dbHandler dbHandler = new dbHandler(true);
             try
             {
                 RolesMenuAssignedService objRolesMenuAssignedService = new RolesMenuAssignedService();
-                // The handler is created inside the try, and the catch does not roll back; a
-                // failed delete leaves the handler uncommitted.
-                dbHandler dbHandler = new dbHandler(true);
 
                 objRolesMenuAssignedService.DeleteRolesMenuAssigned(RoleMenuId, dbHandler, MenuId);
                 dbHandler.Commit();
@@ -103,6 +101,7 @@ namespace EDMSAPI
             }
             catch (Exception ex)
             {
+                dbHandler.RollBack();
 
                 throw ex;
             }

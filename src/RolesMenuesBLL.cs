@@ -93,6 +93,7 @@ namespace EDMSAPI
             }
             catch (Exception ex)
             {
+                dbHandler.RollBack();
                 throw ex;
             }
 
@@ -104,9 +105,9 @@ namespace EDMSAPI
         /// </summary>
         public HttpResponseMessage DeleteRolesMenues(int RoleMenuId)
         {
+            dbHandler dbHandler = new dbHandler(true);
             try
             {
-                dbHandler dbHandler = new dbHandler(true);
                 RolesMenuAssignedService RolesMenuAssignedService = new RolesMenuAssignedService();
                 RolesMenuAssignedService.DeleteRolesMenuAssigned(RoleMenuId, dbHandler, 0);
                 RolesMenuesService RolesMenuesService = new RolesMenuesService();
@@ -117,6 +118,7 @@ namespace EDMSAPI
             }
             catch (Exception ex)
             {
+                dbHandler.RollBack();
                 throw ex;
             }
         }

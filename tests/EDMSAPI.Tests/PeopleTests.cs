@@ -196,6 +196,10 @@ namespace EDMSAPI.Tests
             JToken lonelyRole = Role();
             Assert.Equal(HttpStatusCode.InternalServerError, Send(HttpMethod.Put, "RolesMenues/PutRolesMenues", new { RoleId = lonelyRole["RoleId"] }).Item1);
             Assert.DoesNotContain(Api.Get("RolesMenuAssigned/GetRolesMenuAssigned/" + lonelyRole["RoleId"]), r => (int?)r["RoleMenuId"] > 0);
+            // A change without its list fails after the old lines are deleted: they come back, and the database is free again.
+            Assert.Equal(HttpStatusCode.InternalServerError, Send(HttpMethod.Post, "RolesMenues/PostRolesMenues", new { RoleMenuId = roleMenu["RoleMenuId"], RoleId = roleId, UpUserId = 1 }).Item1);
+            Assert.Equal(2, Api.Get("RolesMenues/GetRolesMenues/" + roleMenu["RoleMenuId"])[0]["RolesMenuAssignedList"].Count());
+            Role();
 
             Api.Assert(Send(HttpMethod.Delete, "RolesMenues/DeleteRolesMenues/" + roleMenu["RoleMenuId"]), HttpStatusCode.OK);
             Assert.Empty(Api.Get("RolesMenues/GetRolesMenues/" + roleMenu["RoleMenuId"]));
