@@ -147,30 +147,30 @@ namespace EDMSAPI
             try
             {
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM Applicants ";
+                strQuery = "SELECT COUNT(*) FROM Applicants WHERE 1=1 ";
                 if (ApplicantName != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantName ='" + SqlValue(ApplicantName) + "'";
+                    strQuery = strQuery + "AND ApplicantName ='" + SqlValue(ApplicantName) + "'";
                 }
                 if (ApplicantAadharCardNumber != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantAadharCardNumber ='" + SqlValue(ApplicantAadharCardNumber) + "'";
+                    strQuery = strQuery + "AND ApplicantAadharCardNumber ='" + SqlValue(ApplicantAadharCardNumber) + "'";
                 }
                 if (ApplicantPAN != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantPAN ='" + SqlValue(ApplicantPAN) + "'";
+                    strQuery = strQuery + "AND ApplicantPAN ='" + SqlValue(ApplicantPAN) + "'";
                 }
                 if (ApplicantTAN != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantTAN ='" + SqlValue(ApplicantTAN) + "'";
+                    strQuery = strQuery + "AND ApplicantTAN ='" + SqlValue(ApplicantTAN) + "'";
                 }
                 if (ApplicantTIN != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantTIN ='" + SqlValue(ApplicantTIN) + "'";
+                    strQuery = strQuery + "AND ApplicantTIN ='" + SqlValue(ApplicantTIN) + "'";
                 }
                 if (ApplicantCST != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantCST ='" + SqlValue(ApplicantCST) + "'";
+                    strQuery = strQuery + "AND ApplicantCST ='" + SqlValue(ApplicantCST) + "'";
                 }
                 if (ApplicantId != 0)
                 {
@@ -190,26 +190,26 @@ namespace EDMSAPI
             try
             {
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM Applicants ";
+                strQuery = "SELECT COUNT(*) FROM Applicants WHERE 1=1 ";
                 if (ApplicantAadharCardNumber != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantAadharCardNumber ='" + SqlValue(ApplicantAadharCardNumber) + "'";
+                    strQuery = strQuery + "AND ApplicantAadharCardNumber ='" + SqlValue(ApplicantAadharCardNumber) + "'";
                 }
                 if (ApplicantPAN != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantPAN ='" + SqlValue(ApplicantPAN) + "'";
+                    strQuery = strQuery + "AND ApplicantPAN ='" + SqlValue(ApplicantPAN) + "'";
                 }
                 if (ApplicantTAN != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantTAN ='" + SqlValue(ApplicantTAN) + "'";
+                    strQuery = strQuery + "AND ApplicantTAN ='" + SqlValue(ApplicantTAN) + "'";
                 }
                 if (ApplicantTIN != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantTIN ='" + SqlValue(ApplicantTIN) + "'";
+                    strQuery = strQuery + "AND ApplicantTIN ='" + SqlValue(ApplicantTIN) + "'";
                 }
                 if (ApplicantCST != "")
                 {
-                    strQuery = strQuery + "WHERE ApplicantCST ='" + SqlValue(ApplicantCST) + "'";
+                    strQuery = strQuery + "AND ApplicantCST ='" + SqlValue(ApplicantCST) + "'";
                 }
                 if (ApplicantId != 0)
                 {

@@ -21,7 +21,10 @@ namespace EDMSAPI
             if (clientAllowedOrigin == null) clientAllowedOrigin = "*";
             context.OwinContext.Response.Headers.Add("Access-Control-Allow-Origin", new[] { clientAllowedOrigin });
 
-            if (context.UserName == "admin" && context.Password == "admin")
+            // The one account is the settings SignInUserName and SignInPassword; without them no one signs in.
+            var account = WebConfigurationManager.AppSettings;
+            if (account["SignInUserName"] != null && account["SignInPassword"] != null
+                && context.UserName == account["SignInUserName"] && context.Password == account["SignInPassword"])
             {
                 var id = new ClaimsIdentity(context.Options.AuthenticationType);
                 id.AddClaim(new Claim(ClaimTypes.Name, context.UserName));

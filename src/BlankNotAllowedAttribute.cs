@@ -10,8 +10,8 @@ namespace EDMSAPI
     {
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
-            // A null value throws here. Whitespace alone counts as blank.
-            if (value.ToString().Trim() == "")
+            // A null value, or whitespace alone, counts as blank.
+            if (value == null || value.ToString().Trim() == "")
             {
                 return new ValidationResult( "Blank "+ validationContext.DisplayName + " not allowed.");
             }

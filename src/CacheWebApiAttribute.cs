@@ -15,7 +15,9 @@ namespace EDMSAPI
         /// </summary>
         public override void OnActionExecuted(HttpActionExecutedContext filterContext)
         {
-            // This expects a response object. When an action throws, Response can be null.
+            // When an action throws, Response is null and the error passes on unchanged.
+            if (filterContext.Response == null)
+                return;
             var headers = filterContext.Response.Headers;
                 var cachecontrol = new CacheControlHeaderValue
                 {

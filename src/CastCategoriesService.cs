@@ -93,14 +93,14 @@ namespace EDMSAPI
             try
             {
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM CastCategories ";
+                strQuery = "SELECT COUNT(*) FROM CastCategories WHERE 1=1 ";
                 if (CastCategoryName != "")
                 {
-                    strQuery = strQuery + "WHERE CastCategoryName ='" + SqlValue(CastCategoryName) + "'";
+                    strQuery = strQuery + "AND CastCategoryName ='" + SqlValue(CastCategoryName) + "'";
                 }
                 if (CastCategoryShortName != "")
                 {
-                    strQuery = strQuery + "WHERE CastCategoryShortName ='" + SqlValue(CastCategoryShortName) + "'";
+                    strQuery = strQuery + "AND CastCategoryShortName ='" + SqlValue(CastCategoryShortName) + "'";
                 }
                 if (CastCategoryId != 0)
                 {
@@ -120,14 +120,14 @@ namespace EDMSAPI
             try
             {
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM CastCategories ";
+                strQuery = "SELECT COUNT(*) FROM CastCategories WHERE 1=1 ";
                 if (CastCategoryName != "")
                 {
-                    strQuery = strQuery + "WHERE CastCategoryName ='" + SqlValue(CastCategoryName) + "'";
+                    strQuery = strQuery + "AND CastCategoryName ='" + SqlValue(CastCategoryName) + "'";
                 }
                 if (CastCategoryShortName != "")
                 {
-                    strQuery = strQuery + "WHERE CastCategoryShortName ='" + SqlValue(CastCategoryShortName) + "'";
+                    strQuery = strQuery + "AND CastCategoryShortName ='" + SqlValue(CastCategoryShortName) + "'";
                 }
                 if (CastCategoryId != 0)
                 {

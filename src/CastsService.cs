@@ -98,14 +98,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM Casts ";
+                strQry = "SELECT COUNT(*) FROM Casts WHERE 1=1 ";
                 if (CastName != "")
                 {
-                    strQry = strQry + "WHERE CastName ='" + SqlText(CastName) + "'";
+                    strQry = strQry + "AND CastName ='" + SqlText(CastName) + "'";
                 }
                 if (CastShortName != "")
                 {
-                    strQry = strQry + "WHERE CastShortName ='" + SqlText(CastShortName) + "'";
+                    strQry = strQry + "AND CastShortName ='" + SqlText(CastShortName) + "'";
                 }
                 if (CastId != 0)
                 {
@@ -124,14 +124,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM Casts ";
+                strQry = "SELECT COUNT(*) FROM Casts WHERE 1=1 ";
                 if (CastName != "")
                 {
-                    strQry = strQry + "WHERE CastName ='" + SqlText(CastName) + "'";
+                    strQry = strQry + "AND CastName ='" + SqlText(CastName) + "'";
                 }
                 if (CastShortName != "")
                 {
-                    strQry = strQry + "WHERE CastShortName ='" + SqlText(CastShortName) + "'";
+                    strQry = strQry + "AND CastShortName ='" + SqlText(CastShortName) + "'";
                 }
                 if (CastId != 0)
                 {

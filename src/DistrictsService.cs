@@ -101,14 +101,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM Districts ";
+                strQry = "SELECT COUNT(*) FROM Districts WHERE 1=1 ";
                 if (DistrictName != "")
                 {
-                    strQry = strQry + "WHERE DistrictName ='" + SqlText(DistrictName) + "'";
+                    strQry = strQry + "AND DistrictName ='" + SqlText(DistrictName) + "'";
                 }
                 if (DistrictShortName != "")
                 {
-                    strQry = strQry + "WHERE DistrictShortName ='" + SqlText(DistrictShortName) + "'";
+                    strQry = strQry + "AND DistrictShortName ='" + SqlText(DistrictShortName) + "'";
                 }
                 if (DistrictId != 0)
                 {
@@ -128,14 +128,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM Districts ";
+                strQry = "SELECT COUNT(*) FROM Districts WHERE 1=1 ";
                 if (DistrictName != "")
                 {
-                    strQry = strQry + "WHERE DistrictName ='" + SqlText(DistrictName) + "'";
+                    strQry = strQry + "AND DistrictName ='" + SqlText(DistrictName) + "'";
                 }
                 if (DistrictShortName != "")
                 {
-                    strQry = strQry + "WHERE DistrictShortName ='" + SqlText(DistrictShortName) + "'";
+                    strQry = strQry + "AND DistrictShortName ='" + SqlText(DistrictShortName) + "'";
                 }
                 if (DistrictId != 0)
                 {

@@ -99,14 +99,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM Divisions ";
+                strQry = "SELECT COUNT(*) FROM Divisions WHERE 1=1 ";
                 if (DivisionName != "")
                 {
-                    strQry = strQry + "WHERE DivisionName ='" + SqlText(DivisionName) + "'";
+                    strQry = strQry + "AND DivisionName ='" + SqlText(DivisionName) + "'";
                 }
                 if (DivisionShortName != "")
                 {
-                    strQry = strQry + "WHERE DivisionShortName ='" + SqlText(DivisionShortName) + "'";
+                    strQry = strQry + "AND DivisionShortName ='" + SqlText(DivisionShortName) + "'";
                 }
                 if (DivisionId != 0)
                 {
@@ -125,14 +125,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM Divisions ";
+                strQry = "SELECT COUNT(*) FROM Divisions WHERE 1=1 ";
                 if (DivisionName != "")
                 {
-                    strQry = strQry + "WHERE DivisionName ='" + SqlText(DivisionName) + "'";
+                    strQry = strQry + "AND DivisionName ='" + SqlText(DivisionName) + "'";
                 }
                 if (DivisionShortName != "")
                 {
-                    strQry = strQry + "WHERE DivisionShortName ='" + SqlText(DivisionShortName) + "'";
+                    strQry = strQry + "AND DivisionShortName ='" + SqlText(DivisionShortName) + "'";
                 }
                 if (DivisionId != 0)
                 {

@@ -97,14 +97,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM GramPanchayats ";
+                strQry = "SELECT COUNT(*) FROM GramPanchayats WHERE 1=1 ";
                 if (GramPanchayatName != "")
                 {
-                    strQry = strQry + "WHERE GramPanchayatName ='" + SqlText(GramPanchayatName) + "'";
+                    strQry = strQry + "AND GramPanchayatName ='" + SqlText(GramPanchayatName) + "'";
                 }
                 if (GramPanchayatShortName != "")
                 {
-                    strQry = strQry + "WHERE GramPanchayatShortName ='" + SqlText(GramPanchayatShortName) + "'";
+                    strQry = strQry + "AND GramPanchayatShortName ='" + SqlText(GramPanchayatShortName) + "'";
                 }
                 if (GramPanchayatId != 0)
                 {
@@ -124,14 +124,14 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM GramPanchayats ";
+                strQry = "SELECT COUNT(*) FROM GramPanchayats WHERE 1=1 ";
                 if (GramPanchayatName != "")
                 {
-                    strQry = strQry + "WHERE GramPanchayatName ='" + SqlText(GramPanchayatName) + "'";
+                    strQry = strQry + "AND GramPanchayatName ='" + SqlText(GramPanchayatName) + "'";
                 }
                 if (GramPanchayatShortName != "")
                 {
-                    strQry = strQry + "WHERE GramPanchayatShortName ='" + SqlText(GramPanchayatShortName) + "'";
+                    strQry = strQry + "AND GramPanchayatShortName ='" + SqlText(GramPanchayatShortName) + "'";
                 }
                 if (GramPanchayatId != 0)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Globalization;
 
 namespace EDMSAPI
 {
@@ -15,7 +16,7 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "INSERT INTO PublicHolidays (PublicHolidayDate, PublicHolidayName, CrUserId, CrDateTime) VALUES ('" + PublicHolidays.PublicHolidayDate.ToString("dd/MMM/yyyy") + "','" + SqlText(PublicHolidays.PublicHolidayName) + "'," + PublicHolidays.CrUserId + ",GetDate())";
+                strQry = "INSERT INTO PublicHolidays (PublicHolidayDate, PublicHolidayName, CrUserId, CrDateTime) VALUES ('" + PublicHolidays.PublicHolidayDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "','" + SqlText(PublicHolidays.PublicHolidayName) + "'," + PublicHolidays.CrUserId + ",GetDate())";
                 strQry = strQry + "SELECT @@IDENTITY";
                 PublicHolidays.PublicHolidayId = dbHandler.ExecuteNonQuery(strQry);
                 return PublicHolidays.PublicHolidayId;
@@ -31,7 +32,7 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "UPDATE PublicHolidays SET PublicHolidayDate = '" + PublicHolidays.PublicHolidayDate.ToString("dd/MMM/yyyy") + "',PublicHolidayName ='" + SqlText(PublicHolidays.PublicHolidayName) + "',UpUserId = " + PublicHolidays.UpUserId + ",UpDateTime = GetDate()WHERE PublicHolidayId =" + PublicHolidays.PublicHolidayId + "";
+                strQry = "UPDATE PublicHolidays SET PublicHolidayDate = '" + PublicHolidays.PublicHolidayDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "',PublicHolidayName ='" + SqlText(PublicHolidays.PublicHolidayName) + "',UpUserId = " + PublicHolidays.UpUserId + ",UpDateTime = GetDate()WHERE PublicHolidayId =" + PublicHolidays.PublicHolidayId + "";
                 dbHandler.ExecuteNonQuery(strQry);
             }
             catch (Exception ex)
@@ -98,7 +99,7 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM PublicHolidays WHERE PublicHolidayDate ='" + PublicHolidayDate + "' ";
+                strQry = "SELECT COUNT(*) FROM PublicHolidays WHERE PublicHolidayDate ='" + PublicHolidayDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' ";
                 if (PublicHolidayId != 0)
                 {
                     strQry = strQry + "AND PublicHolidayId <> " + PublicHolidayId;
@@ -116,7 +117,7 @@ namespace EDMSAPI
             try
             {
                 string strQry = "";
-                strQry = "SELECT COUNT(*) FROM PublicHolidays WHERE PublicHolidayDate ='" + PublicHolidayDate.ToString("dd/MMM/yyyy") + "'";
+                strQry = "SELECT COUNT(*) FROM PublicHolidays WHERE PublicHolidayDate ='" + PublicHolidayDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'";
                 if (PublicHolidayId != 0)
                 {
                     strQry = strQry + "AND PublicHolidayId <> " + PublicHolidayId;

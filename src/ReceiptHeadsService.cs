@@ -159,15 +159,13 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM ReceiptHeads ";
+                 sqlQuery = "SELECT COUNT(*) FROM ReceiptHeads WHERE 1=1 ";
                  if (ReceiptHeadDesc != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE ReceiptHeadDesc ='" + SqlText(ReceiptHeadDesc) + "'";
+                     sqlQuery = sqlQuery + "AND ReceiptHeadDesc ='" + SqlText(ReceiptHeadDesc) + "'";
                  }
                  if (ReceiptHeadId != 0)
                  {
-                     // This clause starts with AND, so it assumes the description clause above has
-                     // already added the WHERE.
                      sqlQuery = sqlQuery + "AND ReceiptHeadId <> " + ReceiptHeadId + "";
                  }
 
@@ -189,10 +187,10 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM ReceiptHeads ";
+                 sqlQuery = "SELECT COUNT(*) FROM ReceiptHeads WHERE 1=1 ";
                  if (ReceiptHeadDesc != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE ReceiptHeadDesc ='" + SqlText(ReceiptHeadDesc) + "'";
+                     sqlQuery = sqlQuery + "AND ReceiptHeadDesc ='" + SqlText(ReceiptHeadDesc) + "'";
                  }
                  if (ReceiptHeadId != 0)
                  {

@@ -148,15 +148,13 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM SystemRoles ";
+                 sqlQuery = "SELECT COUNT(*) FROM SystemRoles WHERE 1=1 ";
                  if (RoleName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE RoleName ='" + SqlText(RoleName) + "'";
+                     sqlQuery = sqlQuery + "AND RoleName ='" + SqlText(RoleName) + "'";
                  }
                  if (RoleId != 0)
                  {
-                     // This clause begins with AND and relies on the name clause above having
-                     // opened the WHERE.
                      sqlQuery = sqlQuery + "AND RoleId <> " + RoleId + "";
                  }
 
@@ -178,10 +176,10 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM SystemRoles ";
+                 sqlQuery = "SELECT COUNT(*) FROM SystemRoles WHERE 1=1 ";
                  if (RoleName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE RoleName ='" + SqlText(RoleName) + "'";
+                     sqlQuery = sqlQuery + "AND RoleName ='" + SqlText(RoleName) + "'";
                  }
                  if (RoleId != 0)
                  {

@@ -147,21 +147,17 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM Routes ";
-                 // Each name condition adds its own WHERE, so callers pass either a code or a
-                 // name, not both.
+                 sqlQuery = "SELECT COUNT(*) FROM Routes WHERE 1=1 ";
                  if (RouteCode != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE RouteCode ='" + SqlText(RouteCode) + "'";
+                     sqlQuery = sqlQuery + "AND RouteCode ='" + SqlText(RouteCode) + "'";
                  }
                  if (RouteName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE RouteName ='" + SqlText(RouteName) + "'";
+                     sqlQuery = sqlQuery + "AND RouteName ='" + SqlText(RouteName) + "'";
                  }
                  if (RouteId != 0)
                  {
-                     // Starts with AND, so it needs one of the WHERE clauses above to have been
-                     // added first.
                      sqlQuery = sqlQuery + "AND RouteId <> " + RouteId + "";
                  }
 
@@ -183,14 +179,14 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM Routes ";
+                 sqlQuery = "SELECT COUNT(*) FROM Routes WHERE 1=1 ";
                  if (RouteCode != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE RouteCode ='" + SqlText(RouteCode) + "'";
+                     sqlQuery = sqlQuery + "AND RouteCode ='" + SqlText(RouteCode) + "'";
                  }
                  if (RouteName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE RouteName ='" + SqlText(RouteName) + "'";
+                     sqlQuery = sqlQuery + "AND RouteName ='" + SqlText(RouteName) + "'";
                  }
                  if (RouteId != 0)
                  {

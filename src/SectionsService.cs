@@ -168,21 +168,17 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM Sections ";
+                 sqlQuery = "SELECT COUNT(*) FROM Sections WHERE 1=1 ";
                  if (SectionName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE SectionName ='" + SqlText(SectionName) + "'";
+                     sqlQuery = sqlQuery + "AND SectionName ='" + SqlText(SectionName) + "'";
                  }
-                 // Each name condition opens its own WHERE, so callers pass either a name or a
-                 // short name, not both.
                  if (SectionShortName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE SectionShortName ='" + SqlText(SectionShortName) + "'";
+                     sqlQuery = sqlQuery + "AND SectionShortName ='" + SqlText(SectionShortName) + "'";
                  }
                  if (SectionId != 0)
                  {
-                     // Starts with AND, so it needs one of the WHERE clauses above to have been
-                     // added first.
                      sqlQuery = sqlQuery + "AND SectionId <> " + SectionId + "";
                  }
 
@@ -204,16 +200,16 @@ namespace EDMSAPI
              {
                  string sqlQuery = "";
 
-                 sqlQuery = "SELECT COUNT(*) FROM Sections ";
+                 sqlQuery = "SELECT COUNT(*) FROM Sections WHERE 1=1 ";
                  if (SectionName != "")
                  {
-                     sqlQuery = sqlQuery + "WHERE SectionName ='" + SqlText(SectionName) + "'";
+                     sqlQuery = sqlQuery + "AND SectionName ='" + SqlText(SectionName) + "'";
                  }
                  if (SectionShortName != "")
                  {
                      // The lower-case "short" in SectionshortName matches only because the
                      // database collation ignores case.
-                     sqlQuery = sqlQuery + "WHERE SectionshortName ='" + SqlText(SectionShortName) + "'";
+                     sqlQuery = sqlQuery + "AND SectionshortName ='" + SqlText(SectionShortName) + "'";
                  }
                  if (SectionId != 0)
                  {

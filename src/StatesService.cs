@@ -127,14 +127,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM States ";
+                strQuery = "SELECT COUNT(*) FROM States WHERE 1=1 ";
                 if (StateName != "")
                 {
-                    strQuery += "WHERE StateName ='" + SqlText(StateName) + "'";
+                    strQuery += "AND StateName ='" + SqlText(StateName) + "'";
                 }
                 if (StateShortName != "")
                 {
-                    strQuery += "WHERE StateShortName ='" + SqlText(StateShortName) + "'";
+                    strQuery += "AND StateShortName ='" + SqlText(StateShortName) + "'";
                 }
                 if (StateId != 0)
                 {
@@ -156,14 +156,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM States ";
+                strQuery = "SELECT COUNT(*) FROM States WHERE 1=1 ";
                 if (StateName != "")
                 {
-                    strQuery += "WHERE StateName ='" + SqlText(StateName) + "'";
+                    strQuery += "AND StateName ='" + SqlText(StateName) + "'";
                 }
                 if (StateShortName != "")
                 {
-                    strQuery += "WHERE StateShortName ='" + SqlText(StateShortName) + "'";
+                    strQuery += "AND StateShortName ='" + SqlText(StateShortName) + "'";
                 }
                 if (StateId != 0)
                 {

@@ -128,14 +128,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM SubDivisions ";
+                strQuery = "SELECT COUNT(*) FROM SubDivisions WHERE 1=1 ";
                 if (SubDivisionName != "")
                 {
-                    strQuery += "WHERE SubDivisionName ='" + SqlText(SubDivisionName) + "'";
+                    strQuery += "AND SubDivisionName ='" + SqlText(SubDivisionName) + "'";
                 }
                 if (SubDivisionshortName != "")
                 {
-                    strQuery += "WHERE SubDivisionShortName ='" + SqlText(SubDivisionshortName) + "'";
+                    strQuery += "AND SubDivisionShortName ='" + SqlText(SubDivisionshortName) + "'";
                 }
                 if (SubDivisionId != 0)
                 {
@@ -157,14 +157,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM SubDivisions ";
+                strQuery = "SELECT COUNT(*) FROM SubDivisions WHERE 1=1 ";
                 if (SubDivisionName != "")
                 {
-                    strQuery += "WHERE SubDivisionName ='" + SqlText(SubDivisionName) + "'";
+                    strQuery += "AND SubDivisionName ='" + SqlText(SubDivisionName) + "'";
                 }
                 if (SubDivisionshortName != "")
                 {
-                    strQuery += "WHERE SubDivisionshortName ='" + SqlText(SubDivisionshortName) + "'";
+                    strQuery += "AND SubDivisionshortName ='" + SqlText(SubDivisionshortName) + "'";
                 }
                 if (SubDivisionId != 0)
                 {

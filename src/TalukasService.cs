@@ -128,14 +128,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM Talukas ";
+                strQuery = "SELECT COUNT(*) FROM Talukas WHERE 1=1 ";
                 if (TalukaName != "")
                 {
-                    strQuery += " WHERE TalukaName ='" + SqlText(TalukaName) + "'";
+                    strQuery += " AND TalukaName ='" + SqlText(TalukaName) + "'";
                 }
                 if (TalukaShortName != "")
                 {
-                    strQuery += " WHERE TalukaShortName ='" + SqlText(TalukaShortName) + "'";
+                    strQuery += " AND TalukaShortName ='" + SqlText(TalukaShortName) + "'";
                 }
                 if (TalukaId != 0)
                 {
@@ -157,14 +157,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM Talukas ";
+                strQuery = "SELECT COUNT(*) FROM Talukas WHERE 1=1 ";
                 if (TalukaName != "")
                 {
-                    strQuery += "WHERE TalukaName ='" + SqlText(TalukaName) + "'";
+                    strQuery += "AND TalukaName ='" + SqlText(TalukaName) + "'";
                 }
                 if (TalukaShortName != "")
                 {
-                    strQuery += "WHERE TalukaShortName ='" + SqlText(TalukaShortName) + "'";
+                    strQuery += "AND TalukaShortName ='" + SqlText(TalukaShortName) + "'";
                 }
                 if (TalukaId != 0)
                 {

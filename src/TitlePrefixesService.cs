@@ -128,10 +128,10 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM TitlePrefixes ";
+                strQuery = "SELECT COUNT(*) FROM TitlePrefixes WHERE 1=1 ";
                 if (TitlePrefixName != "")
                 {
-                    strQuery += "WHERE TitlePrefixName ='" + SqlText(TitlePrefixName) + "'";
+                    strQuery += "AND TitlePrefixName ='" + SqlText(TitlePrefixName) + "'";
                 }
                 if (TitlePrefixId != 0)
                 {
@@ -153,10 +153,10 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM TitlePrefixes ";
+                strQuery = "SELECT COUNT(*) FROM TitlePrefixes WHERE 1=1 ";
                 if (TitlePrefixName != "")
                 {
-                    strQuery += "WHERE TitlePrefixName ='" + SqlText(TitlePrefixName) + "'";
+                    strQuery += "AND TitlePrefixName ='" + SqlText(TitlePrefixName) + "'";
                 }
                 
                 if (TitlePrefixId != 0)

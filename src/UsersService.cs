@@ -127,14 +127,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM SystemUsers ";
+                strQuery = "SELECT COUNT(*) FROM SystemUsers WHERE 1=1 ";
                 if (UserName != "")
                 {
-                    strQuery += "WHERE UserName ='" + SqlText(UserName) + "'";
+                    strQuery += "AND UserName ='" + SqlText(UserName) + "'";
                 }
                 if (LoginName != "")
                 {
-                    strQuery += "WHERE LoginName ='" + SqlText(LoginName) + "'";
+                    strQuery += "AND LoginName ='" + SqlText(LoginName) + "'";
                 }
                 if (UserId != 0)
                 {
@@ -156,14 +156,14 @@ namespace EDMSAPI
             {
                 //SELECT RECORD IN DATABASE
                 string strQuery = "";
-                strQuery = "SELECT COUNT(*) FROM SystemUsers ";
+                strQuery = "SELECT COUNT(*) FROM SystemUsers WHERE 1=1 ";
                 if (UserName != "")
                 {
-                    strQuery += "WHERE UserName ='" + SqlText(UserName) + "'";
+                    strQuery += "AND UserName ='" + SqlText(UserName) + "'";
                 }
                 if (LoginName != "")
                 {
-                    strQuery += "WHERE LoginName ='" + SqlText(LoginName) + "'";
+                    strQuery += "AND LoginName ='" + SqlText(LoginName) + "'";
                 }
                 if (UserId != 0)
                 {

@@ -250,19 +250,18 @@ namespace EDMSAPI
             {
                 string sqlText = "";
 
-                sqlText = "SELECT COUNT(*) FROM VillageCityTowns ";
+                sqlText = "SELECT COUNT(*) FROM VillageCityTowns WHERE 1=1 ";
 
-                // Each filter begins with WHERE, and the text has no spacing between parts. The id
-                // exclusion is written to follow a name filter, for example "... WHERE
-                // VillCityTownName ='X'AND VillCityTownId <> 5".
+                // Each filter begins with AND after WHERE 1=1, and the text has no spacing between
+                // parts, for example "... WHERE 1=1 AND VillCityTownName ='X'AND VillCityTownId <> 5".
                 if (VillCityTownName != "")
                 {
-                    sqlText = sqlText + "WHERE VillCityTownName ='" + Helper.EscapeSql(VillCityTownName) + "'";
+                    sqlText = sqlText + "AND VillCityTownName ='" + Helper.EscapeSql(VillCityTownName) + "'";
                 }
 
                 if (VillCityTownShortName != "")
                 {
-                    sqlText = sqlText + "WHERE VillCityTownShortName ='" + Helper.EscapeSql(VillCityTownShortName) + "'";
+                    sqlText = sqlText + "AND VillCityTownShortName ='" + Helper.EscapeSql(VillCityTownShortName) + "'";
                 }
 
                 // A non-zero id leaves that record out of the count, so an edited record is not
@@ -293,16 +292,16 @@ namespace EDMSAPI
             {
                 string sqlText = "";
 
-                sqlText = "SELECT COUNT(*) FROM VillageCityTowns ";
+                sqlText = "SELECT COUNT(*) FROM VillageCityTowns WHERE 1=1 ";
 
                 if (VillCityTownName != "")
                 {
-                    sqlText = sqlText + "WHERE VillCityTownName ='" + Helper.EscapeSql(VillCityTownName) + "'";
+                    sqlText = sqlText + "AND VillCityTownName ='" + Helper.EscapeSql(VillCityTownName) + "'";
                 }
 
                 if (VillCityTownShortName != "")
                 {
-                    sqlText = sqlText + "WHERE VillCityTownShortName ='" + Helper.EscapeSql(VillCityTownShortName) + "'";
+                    sqlText = sqlText + "AND VillCityTownShortName ='" + Helper.EscapeSql(VillCityTownShortName) + "'";
                 }
 
                 if (VillCityTownId != 0)

@@ -98,9 +98,9 @@ namespace EDMSAPI
 
                 string sqlText = "";
 
-                // Routes uses an inner join, so an area whose RouteId has no Routes row is never
-                // returned.
-                sqlText = "SELECT VillageTownCityAreas.AreaId, VillageTownCityAreas.VillCityTownId, VillageTownCityAreas.AreaName, VillageTownCityAreas.AreaRegionalName, VillageTownCityAreas.AreaShortName,VillageTownCityAreas.RouteId, VillageTownCityAreas.CrUserId, VillageTownCityAreas.CrDateTime, VillageTownCityAreas.UpUserId, VillageTownCityAreas.UpDateTime,Routes.RouteName  FROM VillageTownCityAreas INNER JOIN Routes ON VillageTownCityAreas.RouteId = Routes.RouteId ";
+                // Routes uses a left outer join, so an area without a route (RouteId 0) is returned
+                // with a null RouteName.
+                sqlText = "SELECT VillageTownCityAreas.AreaId, VillageTownCityAreas.VillCityTownId, VillageTownCityAreas.AreaName, VillageTownCityAreas.AreaRegionalName, VillageTownCityAreas.AreaShortName,VillageTownCityAreas.RouteId, VillageTownCityAreas.CrUserId, VillageTownCityAreas.CrDateTime, VillageTownCityAreas.UpUserId, VillageTownCityAreas.UpDateTime,Routes.RouteName  FROM VillageTownCityAreas LEFT OUTER JOIN Routes ON VillageTownCityAreas.RouteId = Routes.RouteId ";
 
                 // An AreaId of 0 returns every area.
                 if (AreaId != 0)
@@ -151,18 +151,18 @@ namespace EDMSAPI
             {
                 string sqlText = "";
 
-                sqlText = "SELECT COUNT(*) FROM VillageTownCityAreas ";
+                sqlText = "SELECT COUNT(*) FROM VillageTownCityAreas WHERE 1=1 ";
 
-                // Each name filter carries its own WHERE and adds the parent filter. The trailing
+                // Each name filter begins with AND after WHERE 1=1 and adds the parent filter. The trailing
                 // space separates the AND added after it.
                 if (AreaName != "")
                 {
-                    sqlText = sqlText + "WHERE AreaName ='" + Helper.EscapeSql(AreaName) + "' AND VillCityTownId = " + VillCityTownId + " ";
+                    sqlText = sqlText + "AND AreaName ='" + Helper.EscapeSql(AreaName) + "' AND VillCityTownId = " + VillCityTownId + " ";
                 }
 
                 if (AreaShortName != "")
                 {
-                    sqlText = sqlText + "WHERE AreaShortName ='" + Helper.EscapeSql(AreaShortName) + "' AND VillCityTownId = " + VillCityTownId + " ";
+                    sqlText = sqlText + "AND AreaShortName ='" + Helper.EscapeSql(AreaShortName) + "' AND VillCityTownId = " + VillCityTownId + " ";
                 }
 
                 // A non-zero AreaId leaves that area out, so an edited area is not counted against
@@ -192,16 +192,16 @@ namespace EDMSAPI
             {
                 string sqlText = "";
 
-                sqlText = "SELECT COUNT(*) FROM VillageTownCityAreas ";
+                sqlText = "SELECT COUNT(*) FROM VillageTownCityAreas WHERE 1=1 ";
 
                 if (AreaName != "")
                 {
-                    sqlText = sqlText + "WHERE AreaName ='" + Helper.EscapeSql(AreaName) + "' AND VillCityTownId = " + VillCityTownId + " ";
+                    sqlText = sqlText + "AND AreaName ='" + Helper.EscapeSql(AreaName) + "' AND VillCityTownId = " + VillCityTownId + " ";
                 }
 
                 if (AreaShortName != "")
                 {
-                    sqlText = sqlText + "WHERE AreaShortName ='" + Helper.EscapeSql(AreaShortName) + "' AND VillCityTownId = " + VillCityTownId + " ";
+                    sqlText = sqlText + "AND AreaShortName ='" + Helper.EscapeSql(AreaShortName) + "' AND VillCityTownId = " + VillCityTownId + " ";
                 }
 
                 if (AreaId != 0)

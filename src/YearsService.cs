@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace EDMSAPI
 {
@@ -20,10 +21,10 @@ namespace EDMSAPI
             {
                 string sqlText = "";
 
-                // Dates are sent as text in the dd/MMM/yyyy form, for example 01/Apr/2020. The
-                // month name comes from the current culture.
+                // Dates are sent as text in the dd/MMM/yyyy form, for example 01/Apr/2020, in the
+                // invariant culture whatever the server's culture.
                 sqlText = "INSERT INTO SystemYears (YearStartDate, YearEndDate, YearStatus, CrUserId, CrDateTime) VALUES ('"+
-                    Years.YearStartDate.ToString("dd/MMM/yyyy")+"','"+Years.YearEndDate.ToString("dd/MMM/yyyy")+"','"+Helper.EscapeSql(Years.YearStatus)+"',"+Years.CrUserId+",GetDate())";
+                    Years.YearStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture)+"','"+Years.YearEndDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture)+"','"+Helper.EscapeSql(Years.YearStatus)+"',"+Years.CrUserId+",GetDate())";
 
                 // This is sent in the same batch as the INSERT, and the handler's return value
                 // becomes YearId.
@@ -49,7 +50,7 @@ namespace EDMSAPI
                 string sqlText = "";
 
                 // Both dates are formatted as on insert, so they are read back the same way.
-                sqlText = "UPDATE SystemYears SET YearStartDate = '"+Years.YearStartDate.ToString("dd/MMM/yyyy")+"',YearEndDate = '"+Years.YearEndDate.ToString("dd/MMM/yyyy")+"',YearStatus = '"+Helper.EscapeSql(Years.YearStatus)+"',UpUserId = "+Years.UpUserId+",UpDateTime = GetDate()WHERE YearId ="+Years.YearId;
+                sqlText = "UPDATE SystemYears SET YearStartDate = '"+Years.YearStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture)+"',YearEndDate = '"+Years.YearEndDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture)+"',YearStatus = '"+Helper.EscapeSql(Years.YearStatus)+"',UpUserId = "+Years.UpUserId+",UpDateTime = GetDate()WHERE YearId ="+Years.YearId;
                            
                 dbHandler.ExecuteNonQuery(sqlText);
                     

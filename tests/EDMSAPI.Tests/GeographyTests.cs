@@ -168,6 +168,8 @@ namespace EDMSAPI.Tests
             JToken list = Api.Get("VillageTownCityAreas/GetVillageTownCityAreasList/" + village);
             Assert.Equal(new[] { (int)first["AreaId"], (int)second["AreaId"] }.OrderBy(i => i), list.Select(a => (int)a["AreaId"]).OrderBy(i => i));
             Assert.False(string.IsNullOrEmpty((string)Api.Get("VillageTownCityAreas/GetVillageTownCityAreas/" + first["AreaId"])[0]["RouteName"]));
+            JToken noRoute = Api.Put("VillageTownCityAreas", new { VillCityTownId = village, AreaName = Api.Unique("Area"), AreaRegionalName = "x", AreaShortName = Api.Short(), RouteId = 0, CrUserId = 1 });
+            Assert.Single(Api.Get("VillageTownCityAreas/GetVillageTownCityAreas/" + noRoute["AreaId"]));
 
             first["AreaRegionalName"] = "Changed";
             Api.Assert(Send(HttpMethod.Post, "VillageTownCityAreas/PostVillageTownCityAreas", first), HttpStatusCode.OK);
