@@ -153,8 +153,8 @@ namespace EDMSAPI
 
                 sqlText = "SELECT COUNT(*) FROM VillageTownCityAreas WHERE 1=1 ";
 
-                // Each name filter begins with AND after WHERE 1=1 and adds the parent filter. The trailing
-                // space separates the AND added after it.
+                // Each name filter begins with AND after WHERE 1=1 and adds the parent filter. The
+                // trailing space separates the AND added after it.
                 if (AreaName != "")
                 {
                     sqlText = sqlText + "AND AreaName ='" + Helper.EscapeSql(AreaName) + "' AND VillCityTownId = " + VillCityTownId + " ";
