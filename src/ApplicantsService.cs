@@ -178,7 +178,7 @@ namespace EDMSAPI
                 }
                 dbHandler dbHandler = new dbHandler();
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception ex)
             {
@@ -215,7 +215,7 @@ namespace EDMSAPI
                 {
                     strQuery = strQuery + "AND ApplicantId <> " + ApplicantId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception ex)
             {

@@ -108,7 +108,7 @@ namespace EDMSAPI
                 }
                 dbHandler dbHandler = new dbHandler();
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception ex)
             {
@@ -133,7 +133,7 @@ namespace EDMSAPI
                 {
                     strQuery = strQuery + "AND CastCategoryId <> " + CastCategoryId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception ex)
             {
@@ -151,7 +151,7 @@ namespace EDMSAPI
                     strQuery = strQuery + " AND CastCategoryId <>" + CastCategoryId;
                 }
                 dbHandler dbHandler = new dbHandler();
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception ex)
             {
@@ -169,7 +169,7 @@ namespace EDMSAPI
                     strQuery = strQuery + " AND CastCategoryId <>" + CastCategoryId;
                 }
                 dbHandler dbHandler = new dbHandler();
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception ex)
             {

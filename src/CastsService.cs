@@ -112,7 +112,7 @@ namespace EDMSAPI
                     strQry = strQry + "AND CastId <> " + CastId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt32(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt32(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -137,7 +137,7 @@ namespace EDMSAPI
                 {
                     strQry = strQry + "AND CastId <> " + CastId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQry));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -156,7 +156,7 @@ namespace EDMSAPI
                     strQry = strQry + " AND CastId <>" + CastId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt64(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt64(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace EDMSAPI
                     strQry = strQry + " AND CastId <>" + CastId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt64(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt64(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -191,7 +191,7 @@ namespace EDMSAPI
                 string strQry = "";
                 strQry = "SELECT COUNT(*) FROM Casts WHERE CastCategoryId =" + CastCategoryId;
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt64(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt64(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {

@@ -115,7 +115,7 @@ namespace EDMSAPI
                     strQry = strQry + "AND DistrictId <> " + DistrictId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt32(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt32(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -141,7 +141,7 @@ namespace EDMSAPI
                 {
                     strQry = strQry + "AND DistrictId <> " + DistrictId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQry));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -160,7 +160,7 @@ namespace EDMSAPI
                     strQry = strQry + " AND DistrictId <>" + DistrictId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt64(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt64(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -179,7 +179,7 @@ namespace EDMSAPI
                     strQry = strQry + " AND DistrictId <>" + DistrictId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt64(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt64(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -194,7 +194,7 @@ namespace EDMSAPI
                 string strQry = "";
                 strQry = "SELECT COUNT(*) FROM Districts WHERE StateId =" + StateId;
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt64(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt64(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {

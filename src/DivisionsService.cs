@@ -113,7 +113,7 @@ namespace EDMSAPI
                     strQry = strQry + "AND DivisionId <> " + DivisionId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt32(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt32(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -138,7 +138,7 @@ namespace EDMSAPI
                 {
                     strQry = strQry + "AND DivisionId <> " + DivisionId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQry));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {

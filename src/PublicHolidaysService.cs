@@ -105,7 +105,7 @@ namespace EDMSAPI
                     strQry = strQry + "AND PublicHolidayId <> " + PublicHolidayId;
                 }
                 dbHandler DbH = new dbHandler(false);
-                return Convert.ToInt32(DbH.ExcutiveScalar(strQry));
+                return Convert.ToInt32(DbH.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {
@@ -122,7 +122,7 @@ namespace EDMSAPI
                 {
                     strQry = strQry + "AND PublicHolidayId <> " + PublicHolidayId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQry));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQry));
             }
             catch (Exception ex)
             {

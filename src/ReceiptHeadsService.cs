@@ -170,7 +170,7 @@ namespace EDMSAPI
                  }
 
                  dbHandler dbHandler = new dbHandler(false);
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {
@@ -197,7 +197,7 @@ namespace EDMSAPI
                      sqlQuery = sqlQuery + "AND ReceiptHeadId <> " + ReceiptHeadId + "";
                  }
 
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {

@@ -159,7 +159,7 @@ namespace EDMSAPI
                  }
 
                  dbHandler dbHandler = new dbHandler(false);
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {
@@ -186,7 +186,7 @@ namespace EDMSAPI
                      sqlQuery = sqlQuery + "AND RoleId <> " + RoleId + "";
                  }
 
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {

@@ -28,7 +28,7 @@ namespace EDMSAPI
                  sqlQuery = sqlQuery + "SELECT @@IDENTITY";
                  // The identity comes back as a scalar. @@IDENTITY is numeric(38,0), so
                  // Convert.ToInt32 is needed and throws if the value goes past int range.
-                 RolesMenues.RoleMenuId = Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 RolesMenues.RoleMenuId = Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
                  return RolesMenues.RoleMenuId;
              }
              catch (Exception ex)

@@ -162,7 +162,7 @@ namespace EDMSAPI
                  }
 
                  dbHandler dbHandler = new dbHandler(false);
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {
@@ -193,7 +193,7 @@ namespace EDMSAPI
                      sqlQuery = sqlQuery + "AND RouteId <> " + RouteId + "";
                  }
 
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {

@@ -183,7 +183,7 @@ namespace EDMSAPI
                  }
 
                  dbHandler dbHandler = new dbHandler(false);
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {
@@ -216,7 +216,7 @@ namespace EDMSAPI
                      sqlQuery = sqlQuery + "AND SectionId <> " + SectionId + "";
                  }
 
-                 return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlQuery));
+                 return Convert.ToInt32(dbHandler.ExecuteScalar(sqlQuery));
              }
              catch (Exception ex)
              {

@@ -141,7 +141,7 @@ namespace EDMSAPI
                     strQuery += "AND StateId <> " + StateId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -171,7 +171,7 @@ namespace EDMSAPI
                 }
                 
                 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -195,7 +195,7 @@ namespace EDMSAPI
                     strQuery += " AND StateId <>" + StateId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -215,7 +215,7 @@ namespace EDMSAPI
                     strQuery += " AND StateId <>" + StateId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {

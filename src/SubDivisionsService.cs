@@ -142,7 +142,7 @@ namespace EDMSAPI
                     strQuery += "AND SubDivisionId <> " + SubDivisionId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -170,7 +170,7 @@ namespace EDMSAPI
                 {
                     strQuery += "AND SubDivisionId <> " + SubDivisionId;
                 }
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {

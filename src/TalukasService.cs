@@ -142,7 +142,7 @@ namespace EDMSAPI
                     strQuery += " AND TalukaId <> " + TalukaId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -172,7 +172,7 @@ namespace EDMSAPI
                 }
                 
                 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -194,7 +194,7 @@ namespace EDMSAPI
                     strQuery += " AND TalukaId <>" + TalukaId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -214,7 +214,7 @@ namespace EDMSAPI
                     strQuery += " AND TalukaId <>" + TalukaId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -230,7 +230,7 @@ namespace EDMSAPI
                 string strQuery = "";
                 strQuery = "SELECT COUNT(*) FROM Talukas WHERE DistrictId =" +DistrictId;
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {

@@ -138,7 +138,7 @@ namespace EDMSAPI
                     strQuery += "AND TitlePrefixId <> " + TitlePrefixId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -165,7 +165,7 @@ namespace EDMSAPI
                 }
 
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -187,7 +187,7 @@ namespace EDMSAPI
                     strQuery += " AND TitlePrefixId <>" + TitlePrefixId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {

@@ -141,7 +141,7 @@ namespace EDMSAPI
                     strQuery += "AND UserId <> " + UserId;
                 }
                 dbHandler dbHandler = new dbHandler(false);
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -171,7 +171,7 @@ namespace EDMSAPI
                 }
 
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {
@@ -209,7 +209,7 @@ namespace EDMSAPI
                 //SELECT RECORD IN DATABASE
                 strQuery = "SELECT isnull(Count(*),0) FROM SystemUsers WHERE UserName ='" + SqlText(UserName) + "' AND Password ='" + SqlText(OldPassword) + "'";
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(strQuery));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(strQuery));
             }
             catch (Exception exp)
             {

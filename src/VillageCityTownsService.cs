@@ -275,7 +275,7 @@ namespace EDMSAPI
                 // The false argument is passed as-is to the handler's constructor.
                 dbHandler dbHandler = new dbHandler(false);
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {
@@ -312,7 +312,7 @@ namespace EDMSAPI
 
               
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {
@@ -345,7 +345,7 @@ namespace EDMSAPI
               
                 dbHandler dbHandler = new dbHandler(false);
 
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {
@@ -373,7 +373,7 @@ namespace EDMSAPI
 
                 dbHandler dbHandler = new dbHandler(false);
 
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {
@@ -397,7 +397,7 @@ namespace EDMSAPI
 
                 dbHandler dbHandler = new dbHandler(false);
 
-                return Convert.ToInt64(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt64(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {

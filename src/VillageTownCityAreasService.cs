@@ -176,7 +176,7 @@ namespace EDMSAPI
                 // The false argument is passed as-is to the handler's constructor.
                 dbHandler dbHandler = new dbHandler(false);
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {
@@ -211,7 +211,7 @@ namespace EDMSAPI
 
               
 
-                return Convert.ToInt32(dbHandler.ExcutiveScalar(sqlText));
+                return Convert.ToInt32(dbHandler.ExecuteScalar(sqlText));
             }
             catch (Exception ex)
             {

@@ -66,7 +66,7 @@ namespace EDMSAPI
             return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
         }
 
-        public object ExcutiveScalar(string strQuery)
+        public object ExecuteScalar(string strQuery)
         {
             return Execute(strQuery, command => command.ExecuteScalar());
         }
