@@ -29,6 +29,6 @@ namespace EDMSAPI
                 headers.CacheControl = cachecontrol;            
         }
 
-        private int Duration = 3; //In secnds
+        private int Duration = 3; //In seconds
     }
 }

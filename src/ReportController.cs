@@ -54,7 +54,7 @@ namespace EDMSAPI
         {
         }
 
-        /*----- This part is used to get the report path in synfusion reports based value----*/
+        /*----- This part is used to get the report path in Syncfusion reports based value----*/
         public static string GetReportPath(string path)
         {
             string filePath = HttpContext.Current.Request.PhysicalApplicationPath;

@@ -16,7 +16,7 @@ namespace EDMSAPI
             return Convert.ToString(value).Replace("'", "''");
         }
 
-        #region Add Statess
+        #region Add States
         //THIS FUNCTION IS USED TO PUT(INSERT) NEW STATES INFORMATIONS IN DATABASE
         public int PutStates(States States, dbHandler dbHandler)
         {

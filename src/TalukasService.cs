@@ -15,8 +15,8 @@ namespace EDMSAPI
             return Convert.ToString(value).Replace("'", "''");
         }
 
-        #region Add Talukass
-        //THIS FUNCTION IS USED TO PUT(INSERT) NEW TALUKASS INFORMATIONS IN DATABASE
+        #region Add Talukas
+        //THIS FUNCTION IS USED TO PUT(INSERT) NEW TALUKAS INFORMATIONS IN DATABASE
         public int PutTalukas(Talukas Talukas, dbHandler dbHandler)
         {
             try
@@ -38,8 +38,8 @@ namespace EDMSAPI
         }
         #endregion
 
-        #region Update Talukass
-        //THIS FUNCTION IS USED TO POST(UPDATE) EXISTING TALUKASS INFORMATIONS IN DATABASE
+        #region Update Talukas
+        //THIS FUNCTION IS USED TO POST(UPDATE) EXISTING TALUKAS INFORMATIONS IN DATABASE
         public void PostTalukas(Talukas Talukas, dbHandler dbHandler)
         {
             try
@@ -57,8 +57,8 @@ namespace EDMSAPI
 
         #endregion
 
-        #region Delete TalukasS
-        //THIS FUNCTION IS USED TO DELETE EXISTING TALUKASS INFORMATIONS IN DATABASE
+        #region Delete Talukas
+        //THIS FUNCTION IS USED TO DELETE EXISTING TALUKAS INFORMATIONS IN DATABASE
         public void DeleteTalukas(int TalukaId, dbHandler dbHandler)
         {
             try
@@ -77,7 +77,7 @@ namespace EDMSAPI
         #endregion
 
         #region Get Taluka
-        //THIS FUNCTION IS USED TO GET ALL TALUKASS INFORMATIONS IN DATABASE
+        //THIS FUNCTION IS USED TO GET ALL TALUKAS INFORMATIONS IN DATABASE
         public DataTable GetTalukas(dbHandler dbHandler, int TalukaId = 0)
         {
             try

@@ -15,8 +15,8 @@ namespace EDMSAPI
             return Convert.ToString(value).Replace("'", "''");
         }
 
-        #region Add TitlePrefixess
-        //THIS FUNCTION IS USED TO PUT(INSERT) NEW TITLEPREFIXESS INFORMATIONS IN DATABASE
+        #region Add TitlePrefixes
+        //THIS FUNCTION IS USED TO PUT(INSERT) NEW TITLEPREFIXES INFORMATIONS IN DATABASE
         public int PutTitlePrefixes(TitlePrefixes TitlePrefixes, dbHandler dbHandler)
         {
             try
@@ -38,8 +38,8 @@ namespace EDMSAPI
         }
         #endregion
 
-        #region Update TitlePrefixess
-        //THIS FUNCTION IS USED TO POST(UPDATE) EXISTING TITLEPREFIXESS INFORMATIONS IN DATABASE
+        #region Update TitlePrefixes
+        //THIS FUNCTION IS USED TO POST(UPDATE) EXISTING TITLEPREFIXES INFORMATIONS IN DATABASE
         public void PostTitlePrefixes(TitlePrefixes TitlePrefixes, dbHandler dbHandler)
         {
             try
@@ -58,7 +58,7 @@ namespace EDMSAPI
         #endregion
 
         #region Delete TitlePrefixes
-        //THIS FUNCTION IS USED TO DELETE EXISTING TITLEPREFIXESS INFORMATIONS IN DATABASE
+        //THIS FUNCTION IS USED TO DELETE EXISTING TITLEPREFIXES INFORMATIONS IN DATABASE
         public void DeleteTitlePrefixes(int TitlePrefixId, dbHandler dbHandler)
         {
             try
@@ -77,7 +77,7 @@ namespace EDMSAPI
         #endregion
 
         #region Get TitlePrefix
-        //THIS FUNCTION IS USED TO GET ALL TITLEPREFIXESS INFORMATIONS IN DATABASE
+        //THIS FUNCTION IS USED TO GET ALL TITLEPREFIXES INFORMATIONS IN DATABASE
         public DataTable GetTitlePrefixes(dbHandler dbHandler, int TitlePrefixId = 0)
         {
             try

@@ -180,7 +180,7 @@ namespace EDMSAPI
         }
         #endregion
 
-        #region user ANd Password Varification
+        #region User And Password Verification
         public DataTable GetUserLogin(dbHandler dbHandler, string UserName, string Password)
         {
             try
