@@ -122,7 +122,7 @@ namespace EDMSAPI
 
         #region Get Subdivision Count
         //FUNCTION RETURNS NUMBER OF ROWS EXISTS IN DATABASE
-        public int GetSubDivisionsCount(string SubDivisionName = "", string SubDivisionshortName = "", int SubDivisionId = 0)
+        public int GetSubDivisionsCount(string SubDivisionName = "", string SubDivisionShortName = "", int SubDivisionId = 0)
         {
             try
             {
@@ -133,9 +133,9 @@ namespace EDMSAPI
                 {
                     strQuery += "AND SubDivisionName ='" + SqlText(SubDivisionName) + "'";
                 }
-                if (SubDivisionshortName != "")
+                if (SubDivisionShortName != "")
                 {
-                    strQuery += "AND SubDivisionShortName ='" + SqlText(SubDivisionshortName) + "'";
+                    strQuery += "AND SubDivisionShortName ='" + SqlText(SubDivisionShortName) + "'";
                 }
                 if (SubDivisionId != 0)
                 {
@@ -150,7 +150,7 @@ namespace EDMSAPI
             }
         }
 
-        public int GetSubDivisionsCount(dbHandler dbHandler, string SubDivisionName = "", string SubDivisionshortName = "", int SubDivisionId = 0)
+        public int GetSubDivisionsCount(dbHandler dbHandler, string SubDivisionName = "", string SubDivisionShortName = "", int SubDivisionId = 0)
         {
 
             try
@@ -162,9 +162,9 @@ namespace EDMSAPI
                 {
                     strQuery += "AND SubDivisionName ='" + SqlText(SubDivisionName) + "'";
                 }
-                if (SubDivisionshortName != "")
+                if (SubDivisionShortName != "")
                 {
-                    strQuery += "AND SubDivisionshortName ='" + SqlText(SubDivisionshortName) + "'";
+                    strQuery += "AND SubDivisionshortName ='" + SqlText(SubDivisionShortName) + "'";
                 }
                 if (SubDivisionId != 0)
                 {
