@@ -22,16 +22,14 @@ namespace EDMSAPI
             context.OwinContext.Response.Headers.Add("Access-Control-Allow-Origin", new[] { clientAllowedOrigin });
 
             // The one account is the settings SignInUserName and SignInPassword; without them no one signs in.
-            var account = WebConfigurationManager.AppSettings;
-            if (account["SignInUserName"] != null && account["SignInPassword"] != null
-                && context.UserName == account["SignInUserName"] && context.Password == account["SignInPassword"])
+            System.Collections.Specialized.NameValueCollection appSettings = System.Web.Configuration.WebConfigurationManager.AppSettings;
+            if (appSettings["SignInUserName"] != null && appSettings["SignInPassword"] != null
+                && context.UserName == appSettings["SignInUserName"] && context.Password == appSettings["SignInPassword"])
             {
                 var id = new ClaimsIdentity(context.Options.AuthenticationType);
                 id.AddClaim(new Claim(ClaimTypes.Name, context.UserName));
                 id.AddClaim(new Claim(ClaimTypes.Role, "user"));
                 id.AddClaim(new Claim("sub", context.UserName));
-
-                System.Collections.Specialized.NameValueCollection appSettings = System.Web.Configuration.WebConfigurationManager.AppSettings;
 
                 var props = new Dictionary<string, string>
                     {
